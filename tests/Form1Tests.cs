@@ -291,6 +291,6 @@ public class Form1Tests : IDisposable
         Click(Control<Button>("button1"));
 
         Assert.True(form.IsDisposed);
-        Assert.Equal(0, dispositivo.GetEndPoints());
+        Assert.Equal(-1, dispositivo.GetDispositivosDisponibles());
     }
 }

@@ -1111,16 +1111,18 @@ namespace Cypress
 		unsafe private void InicializarLedTestigo()
 		{
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			// 0x80 selects only bit 7, the PB7 driven by the LED checkbox. The state write that
 			// follows starts the LED off, which matches the unchecked box.
 			usb_device.SetDireccionPuertoBLibre(0x80, pdatos, datos.Length);
+			hdatos.Free();
 
 			byte[] datos2 = new byte[1]; 
-			byte* pdatos2 = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos2);
+			byte* pdatos2 = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos2, out GCHandle hdatos2);
 
 			usb_device.SetEstadoPuertoBLibre(0x00, pdatos2, datos2.Length);
+			hdatos2.Free();
 
 		}
 
@@ -1164,26 +1166,29 @@ namespace Cypress
 		
 		unsafe private void TimerEventPedalera(Object myObject, System.EventArgs myEventArgs)
 		{
-			// Red is only the designer colour. Polling always paints green or gray, so a panel
-			// that stays red has never been polled, as when no device was found at start-up.
+			// Red is only the designer colour. A successful poll always paints green or gray, so a
+			// panel that stays red has never been read, as when no device was found at start-up.
 			Color colorPanelEscopia		= Color.Red;
 			Color colorPanelGrabMem		= Color.Red;
 			Color colorPanelCine		= Color.Red;
 			Color colorPanelReady		= Color.Red;
 			Color colorPanelTriggerExt	= Color.Red;
 			byte [] datos				= new byte[5];
-			byte* pdatos				= HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos				= HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
-			// A failing read is swallowed and the panels are still worked out from datos. If datos
-			// keeps its initial zeros, all three pedals show gray while Ready and Trigger Ext show
-			// green.
+			// A failing read leaves the panels as they are, rather than working them out from the
+			// zeros still in datos.
 			try 
 			{
 			    usb_device.GetEstadoPedales(pdatos, datos.Length);
 			}
 			catch (Exception)
 			{
-			
+				return;
+			}
+			finally
+			{
+				hdatos.Free();
 			}
 			// Escopia counts as pressed for a code of 3 or 4, GrabMem and Cine only for 3. Ready
 			// and Trigger Ext are the other way round: only 0 lights them green, and any nonzero
@@ -1260,8 +1265,9 @@ namespace Cypress
 		unsafe private void SetModoControlkV(byte flag)
 		{
 			byte[] Data			= new byte[1]; 
-			byte* ptrData		= HerramientasCSharpACpp.CopiarByteArrayBytePtr(Data);
+			byte* ptrData		= HerramientasCSharpACpp.CopiarByteArrayBytePtr(Data, out GCHandle hData);
 			usb_device.SetModoGananciaAutomatica(flag, ptrData, Data.Length);
+			hData.Free();
 		}
 
 
@@ -1274,7 +1280,7 @@ namespace Cypress
 		{
 			byte ledTestigo;
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			if (checkBoxLedTestigo.Checked == true)
 				ledTestigo = (byte)1;
@@ -1285,6 +1291,7 @@ namespace Cypress
 			// 0x80, unchecked sends 0x00. Any other port B bit set from the raw B panel is sent as
 			// zero here.
 			usb_device.SetEstadoPuertoBLibre((byte)(ledTestigo<<7), pdatos, datos.Length);
+			hdatos.Free();
 			Console.WriteLine("Estado de PB7 (Led Testigo): " + datos[0]);
 		}
 
@@ -1293,11 +1300,12 @@ namespace Cypress
 			textBoxDesplazamiento.Text = trackBarDelta.Value.ToString();
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			// Delta runs 0 to 19 and width 1 to 19, so the byte cast never truncates. The number
 			// shown in the box is the value sent.
 			usb_device.SetDeltaPulsado((byte)trackBarDelta.Value, pdatos, 1);	
+			hdatos.Free();
 		}
 
 		unsafe private void trackBarAncho_ValueChanged(object sender, System.EventArgs e)
@@ -1305,9 +1313,10 @@ namespace Cypress
 			textBoxAncho.Text = trackBarAncho.Value.ToString();
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetAnchoPulso((byte)trackBarAncho.Value, pdatos, 1);
+			hdatos.Free();
 		}
 
 		/// <summary>
@@ -1334,11 +1343,12 @@ namespace Cypress
 			comboBoxModoAutoGain.Enabled = false;
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			// Source codes used by this form: 0 Externo, 1 Campo, 2 Vertical, 3 AutoGenerados, 4
 			// Deshabilitado, 5 Externo 2.
 			usb_device.SetSyncSource(0, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxCampo_Click(object sender, System.EventArgs e)
@@ -1358,9 +1368,10 @@ namespace Cypress
 			comboBoxModoAutoGain.Enabled = false;
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetSyncSource(1, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxVertical_Click(object sender, System.EventArgs e)
@@ -1380,61 +1391,66 @@ namespace Cypress
 			comboBoxModoAutoGain.Enabled = false;
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetSyncSource(2, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxReleIris_CheckedChanged(object sender, System.EventArgs e)
 		{
 			byte estadoRele;
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			estadoRele = 0;
 			if (checkBoxReleIris.Checked == true)
 				estadoRele = 1;
 
 			usb_device.SetEstadoReleIris(estadoRele, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxReleHCine_CheckedChanged(object sender, System.EventArgs e)
 		{
 			byte estadoRele;
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			estadoRele = 0;
 			if (checkBoxReleHCine.Checked == true)
 				estadoRele = 1;
 
 			usb_device.SetEstadoReleHCine(estadoRele, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxReleAux3_CheckedChanged(object sender, System.EventArgs e)
 		{
 			byte estadoRele;
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			estadoRele = 0;
 			if (checkBoxReleAux3.Checked == true)
 				estadoRele = 1;
 
 			usb_device.SetEstadoReleAux3(estadoRele, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxAuxOut_CheckedChanged(object sender, System.EventArgs e)
 		{
 			byte estadoSalida;
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			estadoSalida = 0;
 			if (checkBoxAuxOut.Checked == true)
 				estadoSalida = 1;
 
 			usb_device.SetEstadoAuxOut(estadoSalida, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void buttonEnviarDirA_Click(object sender, System.EventArgs e)
@@ -1455,8 +1471,9 @@ namespace Cypress
 				else
 				{
 					byte[] datos = new byte[1]; 
-					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 					usb_device.SetDireccionPuertoA((byte)iResultado, pdatos, 1);
+					hdatos.Free();
 				}
 			}
 			catch (Exception)
@@ -1486,8 +1503,9 @@ namespace Cypress
 				else
 				{
 					byte[] datos = new byte[1]; 
-					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 					usb_device.SetEstadoPuertoA((byte)iResultado, pdatos, 1);
+					hdatos.Free();
 				}
 			}
 			catch (Exception)
@@ -1503,9 +1521,10 @@ namespace Cypress
 		unsafe private void buttonLeerEstadoA_Click(object sender, System.EventArgs e)
 		{
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.GetEstadoPuertoA(pdatos, 1);
+			hdatos.Free();
 			// Two-digit hex is the same format Enviar parses, so a value read here can be sent
 			// back unchanged.
 			textBoxEstadoA.Text = datos[0].ToString("X2");
@@ -1525,8 +1544,9 @@ namespace Cypress
 				else
 				{
 					byte[] datos = new byte[1]; 
-					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 					usb_device.SetDireccionPuertoBLibre((byte)iResultado, pdatos, 1);
+					hdatos.Free();
 				}
 			}
 			catch (Exception)
@@ -1553,8 +1573,9 @@ namespace Cypress
 				else
 				{
 					byte[] datos = new byte[1]; 
-					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+					byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 					usb_device.SetEstadoPuertoBLibre((byte)iResultado, pdatos, 1);
+					hdatos.Free();
 				}
 			}
 			catch (Exception)
@@ -1570,18 +1591,20 @@ namespace Cypress
 		unsafe private void buttonLeerB_Click(object sender, System.EventArgs e)
 		{
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.GetEstadoPuertoB(pdatos, 1);
+			hdatos.Free();
 			textBoxEstadoB.Text = datos[0].ToString("X2");
 		}
 
 		unsafe private void buttonLeerAuxiliar_Click(object sender, System.EventArgs e)
 		{
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.GetEstadoAUXIN(pdatos, 1);
+			hdatos.Free();
 			// Any nonzero byte counts as active. AuxIn is disabled and has AutoCheck off, so only
 			// this read changes it.
 			if (datos[0] > 0)
@@ -1604,15 +1627,17 @@ namespace Cypress
 					MessageBoxButtons.OK, MessageBoxIcon.Error, 
 					MessageBoxDefaultButton.Button1);
 				Dispose();
+				return;
 			}
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetDeltaPulsado((byte)trackBarDelta.Value, pdatos, datos.Length);
 			usb_device.SetAnchoPulso((byte)trackBarAncho.Value, pdatos, datos.Length);
 			usb_device.SetSyncSource(4, pdatos, datos.Length);
 			usb_device.SetTestAutoPulsado(0, pdatos, datos.Length);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxDeshabilitado_Click(object sender, System.EventArgs e)
@@ -1630,9 +1655,10 @@ namespace Cypress
 			comboBoxModoAutoGain.Enabled = true;
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetSyncSource(4, pdatos, 1);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxPulsosAutoGenerados_Click(object sender, System.EventArgs e)
@@ -1657,12 +1683,13 @@ namespace Cypress
 			comboBoxFPS.SelectedIndex = 0;
 
 			byte[] datos = new byte[2]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 			// The byte is the list position, not the rate: "25" sends 0, and "30" sends 4.
 			usb_device.SetFPSAutoPulsado((byte)comboBoxFPS.SelectedIndex, pdatos, datos.Length);
+			hdatos.Free();
 
 			byte[] datos2 = new byte[1]; 
-			byte* pdatos2 = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos2);
+			byte* pdatos2 = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos2, out GCHandle hdatos2);
 			// The source switch comes after the rate, so the first self-generated pulses use the
 			// 25 FPS entry.
 			usb_device.SetSyncSource(3, pdatos2, 1);
@@ -1678,14 +1705,16 @@ namespace Cypress
 				usb_device.SetAutoPulsadoCine(1, pdatos2, 1);								
 			else
 				usb_device.SetAutoPulsadoCine(0, pdatos2, 1);								
+			hdatos2.Free();
 		}
 
 		unsafe private void comboBoxFPS_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			byte[] datos = new byte[2]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetFPSAutoPulsado((byte)comboBoxFPS.SelectedIndex, pdatos, datos.Length);
+			hdatos.Free();
 		}
 
 		/// <summary>
@@ -1696,13 +1725,14 @@ namespace Cypress
 		{
 			byte test;
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 		
 			test = 0;
 			if (checkBoxTestAutogenerados.Checked == true)
 				test = 1;
 
 			usb_device.SetTestAutoPulsado(test, pdatos, datos.Length);
+			hdatos.Free();
 		}
 
 		private void comboBoxModoAutoGain_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -1718,13 +1748,14 @@ namespace Cypress
 			checkBoxBit1.Checked = false;
 
 			byte[] datos = new byte[2]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			// Checked Bit0 sends the high setting, and unchecking it returns to the OK setting.
 			if (checkBoxBit0.Checked == true)
 				usb_device.SetGananciaAutoAlto(pdatos, datos.Length);
 			else
 				usb_device.SetGananciaAutoOk(pdatos, datos.Length);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxBit1_Click(object sender, System.EventArgs e)
@@ -1732,37 +1763,40 @@ namespace Cypress
 			checkBoxBit0.Checked = false;
 
 			byte[] datos = new byte[2]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			// Checked Bit1 sends the low setting, and unchecking it returns to the OK setting.
 			if (checkBoxBit1.Checked == true)
 				usb_device.SetGananciaAutoBajo(pdatos, datos.Length);
 			else
 				usb_device.SetGananciaAutoOk(pdatos, datos.Length);
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxAutogeneradoEscopia_CheckedChanged(object sender, System.EventArgs e)
 		{
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			//Salida hacia el equipo.
 			if (checkBoxAutogeneradoEscopia.Checked == true)
 				usb_device.SetAutoPulsadoEscopia(1, pdatos, 1);								
 			else
 				usb_device.SetAutoPulsadoEscopia(0, pdatos, 1);	
+			hdatos.Free();
 		}
 
 		unsafe private void checkBoxAutogeneradoCine_CheckedChanged(object sender, System.EventArgs e)
 		{
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			//Salida hacia el equipo.
 			if (checkBoxAutogeneradoCine.Checked == true)
 				usb_device.SetAutoPulsadoCine(1, pdatos, 1);								
 			else
 				usb_device.SetAutoPulsadoCine(0, pdatos, 1);													
+			hdatos.Free();
 		}
 
    		unsafe private void checkBoxExterno2_Click(object sender, System.EventArgs e)
@@ -1782,9 +1816,10 @@ namespace Cypress
 			comboBoxModoAutoGain.Enabled = false;
 
 			byte[] datos = new byte[1]; 
-			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos);
+			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			usb_device.SetSyncSource(5, pdatos, 1);
+			hdatos.Free();
 		}
 
 

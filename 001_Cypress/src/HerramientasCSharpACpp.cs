@@ -11,7 +11,7 @@ namespace Cypress
 
         /// <summary>
         /// Maps a GDI+ pixel format to the integer image type passed to the native library; any
-        /// format not listed falls through to the same code as 32bpp RGB.
+        /// format not listed falls through to the same code as 32bpp RGB (CV_8UC4).
         /// </summary>
         public static int TipoDeImagenOpenCV(PixelFormat dato)
         {
@@ -19,8 +19,8 @@ namespace Cypress
             if (dato == PixelFormat.Format8bppIndexed) { hola = 0; }//returns CV_8UC1;
             else if (dato == PixelFormat.Format16bppGrayScale) { hola = 2; }
             else if (dato == PixelFormat.Format24bppRgb) { hola = 16; }//returns CV_8UC3;
-            else if (dato == PixelFormat.Format32bppRgb) { hola = 20; }
-            else hola = 20;
+            else if (dato == PixelFormat.Format32bppRgb) { hola = 24; }//returns CV_8UC4;
+            else hola = 24;
             return hola;
         }
         public static unsafe sbyte* ConvertirStringASbytePtr(string dato)
@@ -97,15 +97,15 @@ namespace Cypress
                 return null;
             }
         }
-        public static unsafe byte* CopiarByteArrayBytePtr(byte[] array) {
-            // The pinned handle is not kept or returned, so the array stays pinned and the pointer
-            // stays valid until the process ends.
-            GCHandle handle = GCHandle.Alloc(array, GCHandleType.Pinned);
+        public static unsafe byte* CopiarByteArrayBytePtr(byte[] array, out GCHandle handle) {
+            // The array stays pinned and the pointer valid until the caller frees the handle,
+            // once it no longer uses the pointer.
+            handle = GCHandle.Alloc(array, GCHandleType.Pinned);
             byte* valores = (byte*)handle.AddrOfPinnedObject();
             return valores;
         }
-        public static unsafe double* CopiarByteArrayBytePtr(double[] array) {
-            GCHandle handle = GCHandle.Alloc(array, GCHandleType.Pinned);
+        public static unsafe double* CopiarByteArrayBytePtr(double[] array, out GCHandle handle) {
+            handle = GCHandle.Alloc(array, GCHandleType.Pinned);
             double* valores = (double*)handle.AddrOfPinnedObject();
             return valores;
         }

@@ -78,9 +78,9 @@ namespace LibreriaCypress
                 CCyUSBDevice* pUSBDevice = USBDevice;
                 if (pUSBDevice != null)
                 {
-                    // The field keeps its pointer after this call, so it does not guard against a
-                    // second destroy.
+                    // The field is cleared, so a second destroy or a later call finds no device.
                     NativeModule.DestroyUSBDevice(pUSBDevice);
+                    USBDevice = null;
                 }
             }
         }
@@ -100,7 +100,8 @@ namespace LibreriaCypress
         {
             unsafe
             {
-                // -1 means no native device was created, distinct from a count of zero boards.
+                // -1 means no native device was created or it was released, distinct from a count
+                // of zero boards.
                 if (USBDevice != null)
                     return NativeModule.GetDeviceCount(USBDevice);
                 else
@@ -344,6 +345,7 @@ namespace LibreriaCypress
                     CCyUSBDevice* pUSBDevice = USBDevice;
                     if (pUSBDevice != null)
                         NativeModule.DestroyUSBDevice(pUSBDevice);
+                    USBDevice = null;
                 }
             }            
         }
