@@ -5,9 +5,8 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Threading;
-using b;
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal class ModuleUninitializer : Stack
     {
