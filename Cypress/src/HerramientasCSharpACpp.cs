@@ -15,13 +15,13 @@ namespace Cypress
         /// </summary>
         public static int TipoDeImagenOpenCV(PixelFormat dato)
         {
-            int hola = 0;
-            if (dato == PixelFormat.Format8bppIndexed) { hola = 0; }//returns CV_8UC1;
-            else if (dato == PixelFormat.Format16bppGrayScale) { hola = 2; }
-            else if (dato == PixelFormat.Format24bppRgb) { hola = 16; }//returns CV_8UC3;
-            else if (dato == PixelFormat.Format32bppRgb) { hola = 24; }//returns CV_8UC4;
-            else hola = 24;
-            return hola;
+            int tipo = 0;
+            if (dato == PixelFormat.Format8bppIndexed) { tipo = 0; }//returns CV_8UC1;
+            else if (dato == PixelFormat.Format16bppGrayScale) { tipo = 2; }
+            else if (dato == PixelFormat.Format24bppRgb) { tipo = 16; }//returns CV_8UC3;
+            else if (dato == PixelFormat.Format32bppRgb) { tipo = 24; }//returns CV_8UC4;
+            else tipo = 24;
+            return tipo;
         }
         public static unsafe sbyte* ConvertirStringASbytePtr(string dato)
         {
