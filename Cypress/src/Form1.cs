@@ -1283,9 +1283,9 @@ namespace Cypress
 			byte* pdatos = HerramientasCSharpACpp.CopiarByteArrayBytePtr(datos, out GCHandle hdatos);
 
 			if (checkBoxLedTestigo.Checked == true)
-				ledTestigo = (byte)1;
+				ledTestigo = 1;
 			else
-				ledTestigo = (byte)0;
+				ledTestigo = 0;
 
 			// The whole port B byte is written, with bit 7 alone carrying the LED: checked sends
 			// 0x80, unchecked sends 0x00. Any other port B bit set from the raw B panel is sent as

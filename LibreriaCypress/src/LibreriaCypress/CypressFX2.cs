@@ -75,11 +75,10 @@ namespace LibreriaCypress
         {
             unsafe
             {
-                CCyUSBDevice* pUSBDevice = USBDevice;
-                if (pUSBDevice != null)
+                if (USBDevice != null)
                 {
                     // The field is cleared, so a second destroy or a later call finds no device.
-                    NativeModule.DestroyUSBDevice(pUSBDevice);
+                    NativeModule.DestroyUSBDevice(USBDevice);
                     USBDevice = null;
                 }
             }
@@ -342,9 +341,8 @@ namespace LibreriaCypress
                 // nothing is freed.
                 if (disposing)
                 {
-                    CCyUSBDevice* pUSBDevice = USBDevice;
-                    if (pUSBDevice != null)
-                        NativeModule.DestroyUSBDevice(pUSBDevice);
+                    if (USBDevice != null)
+                        NativeModule.DestroyUSBDevice(USBDevice);
                     USBDevice = null;
                 }
             }            
